@@ -1,0 +1,7 @@
+namespace ZalmeFen.Controls.PatternTemplate.Interface
+{
+    public interface ITemplateTypeParser
+    {
+        TemplateType GetTemplateType(string path);
+    }
+}

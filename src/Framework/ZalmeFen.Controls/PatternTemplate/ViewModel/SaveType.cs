@@ -1,0 +1,10 @@
+namespace ZalmeFen.Controls.PatternTemplate.ViewModel
+{
+    public enum SaveType
+    {
+        Save,
+        Open,
+        Create,
+        Match,
+    }
+}

@@ -1,0 +1,10 @@
+namespace ZalmeFen.Controls.PatternTemplate.ViewModel
+{
+    public enum ToolType
+    {
+        Template,
+        Mask,
+        Caliper,
+        Match,
+    }
+}

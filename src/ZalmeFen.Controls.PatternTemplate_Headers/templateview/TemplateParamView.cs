@@ -1,0 +1,17 @@
+namespace ZalmeFen.Controls.PatternTemplate.View {
+    using System.Windows;
+    using ZalmeFen.Controls.PatternTemplate.ViewModel;
+    /// <summary>
+    /// TemplateParamView.xaml 的交互逻辑
+    /// </summary>
+    public partial class TemplateParamView {
+        public TemplateParamView() {
+            this.InitializeComponent();
+        }
+        private void Button_Click(object sender, RoutedEventArgs e) {
+            if (DataContext == null) return;
+            var dc = this.DataContext as MatchParamsViewModel;
+            dc.Service.DoMatch();
+        }
+    }
+}
