@@ -10,7 +10,7 @@ namespace System.Collections.Generic {
             foreach (var item in source) sortedList.Add(item);
             sortedList.Sort(comparer);
             for (var i = 0; i < sortedList.Count; i++)
-                source.Move(source.IndexOf(sortedList[i]), i);
+                source.Move(new List<T>(source).IndexOf(sortedList[i], i), i);
         }
     }
 }

@@ -2,7 +2,7 @@ using System.Security.Cryptography;
 
 namespace ZalmeFen.Controls.PatternTemplate.Model
 {
-    public class ModelFile : NotificationObject
+    public partial class ModelFile : NotificationObject
     {
         public string ModelType { get; set; } = StaticString.SetModel;
         public string Description { get; set; } = "";

@@ -6,11 +6,7 @@ using ZalmeFen.Controls.ControlCanvas.Model;
 using ZalmeFen.Controls.PatternTemplate.Model;
 using System.Xml.Serialization;
 using System.Windows;
-using SemiconductorVisionAlgorithm.Matching;
-using ZalmeFen.Device.Model.Param;
 using SemiconductorVisionAlgorithm.Model;
-using SemiconductorVisionAlgorithm.Helper;
-using SemiconductorVisionAlgorithm.IO;
 using System.Windows.Controls;
 using ZalmeFen.Controls.Components;
 

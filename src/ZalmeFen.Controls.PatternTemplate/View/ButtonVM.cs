@@ -4,14 +4,9 @@ using ZalmeFen.Controls.PatternTemplate.Model;
 
 namespace ZalmeFen.Controls.PatternTemplate.View
 {
-    public class ButtonVM : NotificationObject
+    public partial class ButtonVM
     {
         public ExcuteAction Excute { get; set; } 
-        public string ToolTipTitle { get; set; }
-        public string ToolTipDescription { get; set; }
-        public string Caption { get; set; }
-        public string ImageUri { get; set; }
-        public ExcuteAction ButtonAction { get; set; }
         public ButtonVM()
         {
 

@@ -9,14 +9,10 @@ using ZalmeFen.Controls.ControlCanvas.DrawingControl;
 using ZalmeFen.Controls.ControlCanvas.Model;
 using ZalmeFen.Controls.PatternTemplate.Model;
 using ZalmeFen.Controls.PatternTemplate.View;
-using ZalmeFen.Device.Interfaces;
 using System.Linq.Expressions;
 using ZalmeFen.Controls.ControlCanvas.Model.ShapeDrawingModel;
 using System.Runtime.Remoting.Messaging;
-using SemiconductorVisionAlgorithm.Coordinate;
-using ZalmeFen.Controls.ControlCanvas.EventManager;
 using System.Windows.Controls;
-using ZalmeFen.Controls.CanvasItemManager;
 
 namespace ZalmeFen.Controls.PatternTemplate.ViewModel
 {
@@ -65,11 +61,11 @@ namespace ZalmeFen.Controls.PatternTemplate.ViewModel
 
         private void ShapesMoved(DrawingCanvas arg1, IEnumerable<ShapeModel> arg2)
         {
-            StaticTemplate.ModelFileVm.ModelFile.X = "0";
-            StaticTemplate.ModelFileVm.ModelFile.Y = "0";
-            StaticTemplate.ModelFileVm.ModelFile.Angle = "0";
-            StaticTemplate.ModelFileVm.ModelFile.ScaleX = "1";
-            StaticTemplate.ModelFileVm.ModelFile.ScaleY = "1";
+            StaticTemplate.ModelFileVm.Model.X = "0";
+            StaticTemplate.ModelFileVm.Model.Y = "0";
+            StaticTemplate.ModelFileVm.Model.R = "0";
+            StaticTemplate.ModelFileVm.Model.ScaleX = "1";
+            StaticTemplate.ModelFileVm.Model.ScaleY = "1";
             if (StaticTemplate.CameraModelVm.IsCreatedTemplate)
             {
                 MessageBox.Show(LangGet.GetMessage("TemplateCreated", false));

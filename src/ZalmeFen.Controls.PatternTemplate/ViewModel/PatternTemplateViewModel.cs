@@ -14,12 +14,9 @@ using ZalmeFen.Controls.ControlCanvas.Model;
 using ZalmeFen.Controls.PatternTemplate.Interface;
 using ZalmeFen.Controls.PatternTemplate.Model;
 using ZalmeFen.Controls.PatternTemplate.View;
-using ZalmeFen.Device.Interfaces;
-using ZalmeFen.Device.Model.Param;
 using ZalmeFen.ManagerService;
 using ZalmeFen.Device;
 using System.Windows.Forms;
-using ZalmeFen.Device.Model;
 using System.Windows.Input;
 using System.Runtime.InteropServices.ComTypes;
 using System.IO;
@@ -196,7 +193,7 @@ namespace ZalmeFen.Controls.PatternTemplate.ViewModel
             if (dAction == ExcuteAction.ImportImage)
             {
                 CameraShowViewModel.ImportImage();
-                cameraFileName = CameraShowViewModel.cameraFileName;
+                ImportFile = cameraFileName = CameraShowViewModel.cameraFileName;
             }
             else
             {
@@ -605,11 +602,13 @@ namespace ZalmeFen.Controls.PatternTemplate.ViewModel
                 Header = StaticString.CaliperRuler
             };
             ModelFile = new ModelFileViewModel(new ModelFile());
+            StaticTemplate.CameraModelVm = this;
+            StaticTemplate.ModelFileVm = ModelFile;
         }
 
         private void SaveCaliper()
         {
-
+            Save();
         }
 
         public bool CreateTemplateSync()
@@ -1145,7 +1144,7 @@ namespace ZalmeFen.Controls.PatternTemplate.ViewModel
             return false;
         }
 
-        public bool GetFolderPath(ZalmeFen.Controls.PatternTemplate.SaveType type)
+        public bool GetFolderPath(ZalmeFen.Controls.PatternTemplate.ViewModel.SaveType type)
         {
             if (type == SaveType.Open)
             {

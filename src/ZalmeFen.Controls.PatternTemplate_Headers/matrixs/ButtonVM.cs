@@ -3,7 +3,7 @@ namespace ZalmeFen.Controls.PatternTemplate.View {
     using System.ComponentModel;
     using System.Windows.Input;
 
-    public class ButtonVM : INotifyPropertyChanged {
+    public partial class ButtonVM : INotifyPropertyChanged {
         private ExcuteAction _buttonAction;
         private string _caption;
         private Uri _imageUrl;

@@ -1,5 +1,5 @@
 namespace ZalmeFen.Controls.PatternTemplate.View {
-    using ZalmeFen.Controls.ControlCanvas;
+    using ZalmeFen.Controls.Components;
     using System;
     using System.Collections.Specialized;
     using System.Windows;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Input;
 using ZalmeFen.Controls.Components;
 using ZalmeFen.Device;
-using ZalmeFen.Device.Model;
 using ZalmeFen.Controls.PatternTemplate.Interface;
 using System.Collections.Generic;
 using ZalmeFen.ManagerService;
@@ -111,7 +110,7 @@ namespace ZalmeFen.Controls.PatternTemplate.ViewModel
             set
             {
                 _selectTabIndex = value;
-                CameraModel.CameraShowViewModel.ToolType = _selectTabIndex == 0 ? ToolType.Shape : _selectTabIndex == 1 ? ToolType.Rect : ToolType.Caliper;
+                CameraModel.CameraShowViewModel.ToolType = _selectTabIndex == 0 ? ToolType.Template : _selectTabIndex == 1 ? ToolType.Match : ToolType.Caliper;
                 if (CameraModel.CameraShowViewModel.ToolType == ToolType.Caliper)
                 {
                     OpenTemplateButtonContont = LangGet.GetMessage("CameraVisionOpenTemplateCaliper");
@@ -252,17 +251,19 @@ namespace ZalmeFen.Controls.PatternTemplate.ViewModel
 
         private void ClearItems()
         {
-           
+            CameraModel.CameraShowViewModel.Clear();
         }
 
 
 
         private void OpenTemplate()
         {
+            CameraModel.Open();
         }
 
         public void Save()
         {
+            CameraModel.Save();
         }
 
         private void CreateDir(string folderPath)

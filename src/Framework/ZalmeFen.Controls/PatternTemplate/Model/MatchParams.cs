@@ -1,6 +1,6 @@
 namespace ZalmeFen.Controls.PatternTemplate.Model
 {
-    public class MatchParams
+    public partial class MatchParams
     {
         public int AngleStart2
         {

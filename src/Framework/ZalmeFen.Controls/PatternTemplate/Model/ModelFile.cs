@@ -2,7 +2,7 @@ using ZalmeFen.Controls.PatternTemplate.Interface;
 
 namespace ZalmeFen.Controls.PatternTemplate.Model
 {
-    public class ModelFile
+    public partial class ModelFile
     {
         /// <summary>
         /// 匹配模块类型模式

@@ -78,6 +78,30 @@ namespace ZalmeFen.Controls.PatternTemplate.ConfigModule
         }
     }
 
+    public class TemplateConfigurationElement : ConfigurationElement
+    {
+        /// <summary>
+        /// Gets or sets the template name, the key of the element.
+        /// </summary>
+        [ConfigurationProperty("templateName", IsKey = true, IsRequired = true)]
+        public string TemplateName
+        {
+            get { return (string)this["templateName"]; }
+            set { this["templateName"] = value; }
+        }
+
+
+        /// <summary>
+        /// Gets or sets the full name of an ITemplate type in the assembly file.
+        /// </summary>
+        [ConfigurationProperty("templateType", IsRequired = true)]
+        public string TemplateType
+        {
+            get { return (string)this["templateType"]; }
+            set { this["templateType"] = value; }
+        }
+    }
+
     public class TemplateConfigurationSection : ConfigurationSection
     {
 

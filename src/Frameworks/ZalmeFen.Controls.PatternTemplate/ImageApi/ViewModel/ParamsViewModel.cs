@@ -1,4 +1,3 @@
-using ZallavoControl.Images;
 using ZalmeFen.Controls.ControlCanvas.Model;
 using Stylet;
 using System.ComponentModel.DataAnnotations;

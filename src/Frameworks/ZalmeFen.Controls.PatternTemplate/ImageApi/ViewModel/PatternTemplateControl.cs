@@ -20,7 +20,7 @@ using System.Collections.Specialized;
 
 namespace ZalmeFen.Controls.PatternTemplate.ViewModel
 {
-    public class New_CameraViewModel : INotifyPropertyChanged, IShapeGraphic
+    public class PatternTemplateControl : INotifyPropertyChanged, IShapeGraphic
     {
         #region -- Private Member --
       
@@ -193,7 +193,7 @@ namespace ZalmeFen.Controls.PatternTemplate.ViewModel
 
         #endregion
 
-        public New_CameraViewModel()
+        public PatternTemplateControl()
         {
             workerDispatcher = Dispatcher.CurrentDispatcher;
 
@@ -505,5 +505,55 @@ namespace ZalmeFen.Controls.PatternTemplate.ViewModel
         }
 
         public string cameraFileName;
+
+        #region -- Drawing --
+        protected ShapeDrawing m_shapeDrawing;
+
+        protected List<Action> _previousImages;
+
+        protected Dictionary<ToolType, List<PrimShape>> CatchToolTypeShape { get; } = new Dictionary<ToolType, List<PrimShape>>();
+
+        protected void GrabStart()
+        {
+            StartGrabingCmd?.Execute(null);
+        }
+
+        protected void GrabStop()
+        {
+            StopGrabingCmd?.Execute(null);
+        }
+
+        protected void ShapeInit()
+        {
+        }
+
+        protected virtual void DrawingOpenned()
+        {
+        }
+
+        protected virtual void DrawingClosed()
+        {
+        }
+
+        public virtual void DrawingReportBefore()
+        {
+        }
+
+        public virtual void ClearImages()
+        {
+        }
+
+        protected virtual void ShapeDrawing_ShapeDrawnSuccess(DrawingCanvas arg1, ShapeEventArgs args)
+        {
+        }
+
+        protected virtual void ShapeDrawing_ShapeDrawnFailure(DrawingCanvas arg1, ShapeEventArgs args)
+        {
+        }
+
+        protected virtual void ShapeDrawing_UserSelectedShape(DrawingCanvas arg1, ShapeEventArgs args)
+        {
+        }
+        #endregion
     }
 }

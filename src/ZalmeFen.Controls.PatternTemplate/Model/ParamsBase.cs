@@ -1,0 +1,9 @@
+using System;
+
+namespace ZalmeFen.Controls.PatternTemplate
+{
+    public class ParamsBase
+    {
+        public event Action<int, object, EventArgs> RefreshEvent;
+    }
+}
