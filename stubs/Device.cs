@@ -1,5 +1,6 @@
 // Stand-in for the ZalmeFen.Device camera library, which cannot be had here. It drives no device: an MwCamera
-// holds a NullCamera, is never grabbing and gives no frame, so the jobs take their imported-image path.
+// holds a NullCamera, so the jobs take their imported-image path; the host sets IsGrabbing, and while it is
+// set SnapImage gives a blank 640 x 480 gray frame, as a started camera would.
 using System;
 using System.Windows;
 using System.Windows.Media;
@@ -36,13 +37,14 @@ namespace ZalmeFen.Device
         private double _gain;
 
         public object Camera { get; set; } = new NullCamera();
-        public bool IsGrabbing { get; private set; }
+        public bool IsGrabbing { get; set; }
         public ConnectInfo ConnectId { get; } = new ConnectInfo();
 
-        /// <summary>No device: no frame.</summary>
+        /// <summary>No device: a blank frame while grabbing, else none.</summary>
         public CameraData SnapImage(int timeout)
         {
-            return null;
+            if (!IsGrabbing) return null;
+            return new CameraData { BufferData = new byte[640 * 480], Width = 640, Height = 480, Bit = 1 };
         }
 
         /// <summary>bit: bytes a pixel (1 gray, 3 BGR, else BGRA).</summary>

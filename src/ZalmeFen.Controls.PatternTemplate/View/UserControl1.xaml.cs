@@ -1,4 +1,5 @@
 using System.Windows;
+using ZalmeFen.Controls.PatternTemplate.ViewModel;
 
 namespace ZalmeFen.Controls.PatternTemplate.View
 {
@@ -14,12 +15,12 @@ namespace ZalmeFen.Controls.PatternTemplate.View
 
         private void Apply_OnClick(object sender, RoutedEventArgs e)
         {
-           
+            StaticTemplate.CameraModelVm.ApplyCaliper();
         }
 
         private void Store_OnClick(object sender, RoutedEventArgs e)
         {
-           
+            StaticTemplate.CameraModelVm.Save();
         }
 
         private void Cancel_OnClick(object sender, RoutedEventArgs e)

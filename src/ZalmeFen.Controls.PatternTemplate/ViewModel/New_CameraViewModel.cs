@@ -22,6 +22,7 @@ namespace ZalmeFen.Controls.PatternTemplate.ViewModel
 
         public New_CameraViewModel()
         {
+            DrawIni();
             ParameterInitial();
             _previousImages = new List<Action>();
         }

@@ -49,7 +49,10 @@ namespace ZalmeFen.Controls.PatternTemplate.ViewModel
                 {
                     item.ImageViewer = CameraModel.CameraShowViewModel;
                 }
-                CaliperTest.ImageViewer = CameraModel.CameraShowViewModel;
+                if (CaliperTest != null)
+                {
+                    CaliperTest.ImageViewer = CameraModel.CameraShowViewModel;
+                }
             }
         }
 
