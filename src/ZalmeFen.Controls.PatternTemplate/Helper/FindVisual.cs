@@ -18,7 +18,7 @@ namespace ZalmeFen.Controls.PatternTemplate
                     return sb;
             }
 
-            return VisualTreeHelper.GetChild(vc, 0) as ScrollBar;
+            return VisualTreeHelper.GetChildrenCount(vc) > 0 ? VisualTreeHelper.GetChild(vc, 0) as ScrollBar : null;
         }
 
         public static ScrollBarVisibility GetDeputyScrollBarVisibility(Window win) {
@@ -27,9 +27,9 @@ namespace ZalmeFen.Controls.PatternTemplate
             {
                 try
                 {
-                    DependencyObject vc2 = Helper.MyUiHelp.FindVisualParent<Grid>(win);
+                    DependencyObject vc2 = Helper.MyUiHelp.FindVisualChild<Grid>(win);
                     vc = Helper.MyUiHelp.FindVisualChild<Grid>(vc2);
-                    vc2 = Helper.MyUiHelp.FindVisualChild<Grid>(vc);
+                    vc2 = Helper.MyUiHelp.FindVisualChild<DockPanel>(vc);
                     if (vc2 is DockPanel)
                     {
                         for (int im = VisualTreeHelper.GetChildrenCount(vc2); im > 0; im--)

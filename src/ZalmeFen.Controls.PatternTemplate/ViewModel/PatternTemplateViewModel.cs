@@ -698,7 +698,7 @@ namespace ZalmeFen.Controls.PatternTemplate.ViewModel
 
                 IsCreatedTemplate = result;
                 isApplyCaliper = !result;
-                return true;
+                return result;
             }
             finally
             {
@@ -1028,9 +1028,6 @@ namespace ZalmeFen.Controls.PatternTemplate.ViewModel
             catch (Exception ex)
             {
                 ZallavoControl.Controls.MessageBox.Show(ex.Message);
-            }
-            finally
-            {
                 BtnEnable = true;
             }
         }

@@ -7,7 +7,7 @@ namespace ZalmeFen.Controls.PatternTemplate.ViewModel
         public static bool IsValidateValue(string value)
         {
             double tmp = 0; 
-            return double.TryParse(value, out tmp) || value.ToLower() == "auto";
+            return double.TryParse(value, out tmp) || value?.ToLower() == "auto";
         }
 
         public static  string CaliperRuler = ZallavoControl.Language.LangGet.GetMessage("StaticStringCalipers");

@@ -152,7 +152,7 @@ namespace ZalmeFen.Controls.PatternTemplate.ViewModel
         public ObservableCollection<PrimShape> Regions
         {
             get { return _regions;}
-            set { _regions = value; RaisePropertyChanged("Regions"); }
+            set { _regions.CollectionChanged -= Regions_CollectionChanged; _regions = value; _regions.CollectionChanged += Regions_CollectionChanged; RaisePropertyChanged("Regions"); }
         }
 
         public string ImportFile
@@ -256,6 +256,7 @@ namespace ZalmeFen.Controls.PatternTemplate.ViewModel
                 {
                     bp.Save(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, $"11.bmp"));
                 }
+                bp?.Dispose();
             }
 
         }
@@ -263,7 +264,8 @@ namespace ZalmeFen.Controls.PatternTemplate.ViewModel
         public System.Drawing.Bitmap BitmapFromWriteableBitmap(WriteableBitmap writeBmp)
         {
             System.Drawing.Bitmap bmp;
-            using (MemoryStream outStream = new MemoryStream())
+            //位图须在其流的生命周期内使用，故流不随块释放
+            MemoryStream outStream = new MemoryStream();
             {
                 BitmapEncoder enc = new BmpBitmapEncoder();
                 enc.Frames.Add(BitmapFrame.Create(writeBmp));
@@ -395,10 +397,13 @@ namespace ZalmeFen.Controls.PatternTemplate.ViewModel
                     pixelFormatNet = PixelFormats.Bgra32;
                     break;
             }
-            CurrentImage = new WriteableBitmap(w, h, dpiX, dpiY, pixelFormatNet, null);
             Application.Current.Dispatcher.Invoke(() => {
+                CurrentImage = new WriteableBitmap(w, h, dpiX, dpiY, pixelFormatNet, null);
                 CurrentImage.Lock();
-                Marshal.Copy(byt, 0, CurrentImage.BackBuffer, byt.Length);
+                //逐行复制，后台缓冲区的行宽按四字节对齐
+                int rowBytes = byt.Length / height;
+                for (int row = 0; row < height; row++)
+                    Marshal.Copy(byt, row * rowBytes, CurrentImage.BackBuffer + row * CurrentImage.BackBufferStride, rowBytes);
                 CurrentImage.AddDirtyRect(new Int32Rect(0, 0, width, height));
                 CurrentImage.Unlock();
             });
