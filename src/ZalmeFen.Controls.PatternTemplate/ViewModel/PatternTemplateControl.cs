@@ -181,7 +181,7 @@ namespace ZalmeFen.Controls.PatternTemplate.ViewModel
                     Regions.Clear();
                     TypeShapes.Clear(); 
                 }
-                IsShowCaliper = _toolType == ToolType.Caliper ? true : false;
+                IsShowCaliper = _toolType == ToolType.Caliper;
                 RaisePropertyChanged("ToolType");
 
                 ToolTypeChanged?.Invoke(value);
@@ -378,8 +378,6 @@ namespace ZalmeFen.Controls.PatternTemplate.ViewModel
 
 		public void UpdateWritableBitmap(byte[] byt, int width, int height, int bitCnt)
         {
-            int w = width;
-            int h = height;
             double dpiX = 96;
             double dpiY = 96;
 
@@ -398,7 +396,7 @@ namespace ZalmeFen.Controls.PatternTemplate.ViewModel
                     break;
             }
             Application.Current.Dispatcher.Invoke(() => {
-                CurrentImage = new WriteableBitmap(w, h, dpiX, dpiY, pixelFormatNet, null);
+                CurrentImage = new WriteableBitmap(width, height, dpiX, dpiY, pixelFormatNet, null);
                 CurrentImage.Lock();
                 //逐行复制，后台缓冲区的行宽按四字节对齐
                 int rowBytes = byt.Length / height;

@@ -441,14 +441,14 @@ namespace ZalmeFen.Controls.PatternTemplate.ViewModel
                 List<PrimShape> caliperShape = null;
                 if (_cameraShowViewModel.TypeShapes.ContainsKey(ToolType.Caliper))
                 {
-                    caliperShape = _cameraShowViewModel.TypeShapes[ToolType.Caliper].Select(w => w).ToList();
+                    caliperShape = _cameraShowViewModel.TypeShapes[ToolType.Caliper].ToList();
                 }
 
                 PrimShape matchshape = null;
                 if (_cameraShowViewModel.TypeShapes.ContainsKey(ToolType.Match))
                 {
                     var matchShapes =
-                        _cameraShowViewModel.TypeShapes[ToolType.Match].Select(w => w).ToList();
+                        _cameraShowViewModel.TypeShapes[ToolType.Match].ToList();
                     if (matchShapes != null && matchShapes.Count > 0)
                     {
                         matchshape = matchShapes[0];
@@ -506,21 +506,21 @@ namespace ZalmeFen.Controls.PatternTemplate.ViewModel
 
         private ZalmeFen.Controls.PatternTemplate.Model.ImageData GetDataFromBmp(string filePath)
         {
-            var bitmapDes = (Bitmap)System.Drawing.Image.FromFile(filePath);
-            var bitmap1Datades = bitmapDes.LockBits(new System.Drawing.Rectangle(0, 0, bitmapDes.Width, bitmapDes.Height),
-                                        System.Drawing.Imaging.ImageLockMode.ReadWrite, bitmapDes.PixelFormat);
+            var bitmap = (Bitmap)System.Drawing.Image.FromFile(filePath);
+            var bitmapData = bitmap.LockBits(new System.Drawing.Rectangle(0, 0, bitmap.Width, bitmap.Height),
+                                        System.Drawing.Imaging.ImageLockMode.ReadWrite, bitmap.PixelFormat);
 
-            int actualDataWidth = bitmap1Datades.Stride * bitmap1Datades.Height;
-            IntPtr bitmap1PtrDes = Marshal.AllocHGlobal(actualDataWidth);
-            ImageProcess.CopyMemory(bitmap1PtrDes, bitmap1Datades.Scan0, actualDataWidth);
-            bitmapDes.UnlockBits(bitmap1Datades);
+            int dataSize = bitmapData.Stride * bitmapData.Height;
+            IntPtr dataPtr = Marshal.AllocHGlobal(dataSize);
+            ImageProcess.CopyMemory(dataPtr, bitmapData.Scan0, dataSize);
+            bitmap.UnlockBits(bitmapData);
 
-            int _width = bitmapDes.Width;
-            int _height = bitmapDes.Height;
-            bitmapDes.Dispose();
+            int _width = bitmap.Width;
+            int _height = bitmap.Height;
+            bitmap.Dispose();
             return new ZalmeFen.Controls.PatternTemplate.Model.ImageData
             {
-                Data = bitmap1PtrDes,
+                Data = dataPtr,
                 Width = _width,
                 Height = _height
             };
@@ -916,21 +916,21 @@ namespace ZalmeFen.Controls.PatternTemplate.ViewModel
                     }
                     try
                     {
-                        var ret = false;
+                        var caliperEnable = false;
                         if (temp == null)
                         {
                             temp = new PrimShape();
                             temp.Region = new RectRegion() { CenterPoint = new System.Windows.Point(0, 0), Width = 0, Height = 0, Angle = 0, };
                         }
                         if (!TemplateTest.TemplateTest(_matchFolderPath, ImageCameraData, CurrentCamera.ConnectId.ID,
-                            _matchParams, temp?.Region, out var matchShape, out var scores, out var elapsedTime, ret))
+                            _matchParams, temp?.Region, out var x, out var y, out var phi, caliperEnable))
                         {
                             ZallavoControl.Controls.MessageBox.Show(LangGet.GetMessage("MatchingFailed"));
                         }
                     }
                     catch (Exception e)
                     {
-                        ZallavoControl.Controls.MessageBox.Show(e.Message.ToString());
+                        ZallavoControl.Controls.MessageBox.Show(e.Message);
                         BtnEnable = true;
                         return;
                     }
@@ -1109,7 +1109,7 @@ namespace ZalmeFen.Controls.PatternTemplate.ViewModel
                 }
                 catch (Exception e)
                 {
-                    ZallavoControl.Controls.MessageBox.Show(e.Message.ToString());
+                    ZallavoControl.Controls.MessageBox.Show(e.Message);
                     BtnEnable = true;
                     return;
                 }
