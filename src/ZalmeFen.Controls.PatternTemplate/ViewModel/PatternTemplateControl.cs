@@ -255,8 +255,8 @@ namespace ZalmeFen.Controls.PatternTemplate.ViewModel
                 if (bp != null)
                 {
                     bp.Save(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, $"11.bmp"));
+                    bp.Dispose();
                 }
-                bp?.Dispose();
             }
 
         }
